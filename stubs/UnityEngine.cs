@@ -68,7 +68,6 @@ public class Component
 {
     public GameObject gameObject;
     public GameObject transform => gameObject;
-    public string name => gameObject.name;
     public string tag => gameObject.tag;
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();

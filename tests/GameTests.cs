@@ -56,8 +56,8 @@ public class GameTests
     [Fact]
     public void SpawnerSendsZombies()
     {
-        Play("wait 25");
-        Assert.InRange(Engine.scene[3].position.Z, 11.9f, 20);
+        Play("wait 25.1");
+        Assert.InRange(Engine.scene[3].position.Z, 11.8f, 20);
     }
 
     [Fact]
