@@ -5,7 +5,7 @@ using UnityEngine;
 public class Target : MonoBehaviour
 {
     public float health = 50f;
-    Animator animor;
+    Animator animator;
     public bool isdead;
     UnityEngine.AI.NavMeshAgent agent;
     public AudioSource hurtSound;
@@ -13,7 +13,7 @@ public class Target : MonoBehaviour
 
     void Awake()
     {
-        animor = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         ZombieController zombiecontroller = GetComponent<ZombieController>();
     }
@@ -49,7 +49,7 @@ public class Target : MonoBehaviour
             GetComponent<ZombieController>().StopAllCoroutines();
             agent.speed = 0;
             dieSound.Play();
-            animor.SetTrigger("Die");
+            animator.SetTrigger("Die");
             yield return new WaitForSeconds(3);
             // Destroy ends the loop, so the body runs only once.
             Destroy(this.gameObject);
