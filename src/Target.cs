@@ -15,7 +15,6 @@ public class Target : MonoBehaviour
     {
         animator = GetComponent<Animator>();
         agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
-        ZombieController zombiecontroller = GetComponent<ZombieController>();
     }
 
     public void TakeDamage(float amount)
